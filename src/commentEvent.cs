@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class commentEvent : MonoBehaviour {
+	public GameObject thxWind;
+	/// <summary>
+	/// Animation event: resets the position so the next run starts from the center, then shows the
+	/// thanks window.
+	/// </summary>
+	public void onAnimationFin(){
+		thxWind.SetActive (true);
+		Animator anim = GetComponent<Animator> ();
+		GetComponent<RectTransform> ().localPosition = new Vector3 (0, 0, 0);
+		gameObject.SetActive (false);
+		anim.enabled = false;
+	
+	}
+}
