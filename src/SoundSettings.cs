@@ -102,9 +102,7 @@ public class SoundSettings : MonoBehaviour
             }
             else
             {
-                // A value of exactly 5000 matches neither branch, so currentDur and the label stay
-                // as they were.
-                if (timeCurrent < sec5time)
+                if (timeCurrent <= sec5time)
                 {
                     PlayerPrefs.SetInt("currentDur", timeCurrent);
 
@@ -117,7 +115,7 @@ public class SoundSettings : MonoBehaviour
                     timeText.text = millsToString(sec5time);
 
                     // Moves the slider back to the 5-second position. This can call onChange
-                    // again, which then lands on the exact-5000 case.
+                    // again for the new position.
                     setTime.value = (0.01f * sec5time) / (timeMax / 100);
                 }
             }
@@ -181,9 +179,7 @@ public class SoundSettings : MonoBehaviour
             tmp = PlayerPrefs.GetInt("currentDur", 0);
         }
        
-        // This fallback is a fixed English string and is not localised or uppercased, unlike the
-        // one in Start.
-        nameSoundText.text = PlayerPrefs.GetString("songName", "no sound selected");
+        nameSoundText.text = PlayerPrefs.GetString("songName", Localizator.GetTextValue("NoSS"));
     }
 
     private void Update()

@@ -255,6 +255,25 @@ public class AppTests
     }
 
     [Fact]
+    public void PlayTimeOfExactlyFiveSecondsIsStored()
+    {
+        OpenSoundSettings();
+        Run("slide PlayTime 0.5");
+        Assert.Equal(5000, Pref("currentDur"));
+        Assert.StartsWith("Time \"5 sec\"", Line("Time"));
+    }
+
+    [Fact]
+    public void SongNameFallbackStaysLocalized()
+    {
+        CultureInfo.CurrentUICulture = new CultureInfo("ru-RU");
+        PlayerPrefs.SetInt("SoundADIndex7", 1);
+        Start(soundPanel);
+        Run("tap YourMelody", "wait 0.1");
+        Assert.StartsWith("SongName \"МЕЛОДИЯ НЕ ВЫБРАНА\"", Line("SongName"));
+    }
+
+    [Fact]
     public void VolumePercentAndItsSwitch()
     {
         Start("tap OptionsButton", "tap VolumeButton");
