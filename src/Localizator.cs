@@ -349,8 +349,8 @@ public class Localizator
                 new Dictionary<string, string>
                 {
                     {"5sec", "5 sec Grenze"},
-                    {"BtnAct", "Actif"},
-                    {"BtnInact", "Inactif"},
+                    {"BtnAct", "Aktiv"},
+                    {"BtnInact", "Inaktiv"},
                     {"BtnSounds", "Klingt"},
                     {"Sound", "Klingen"},
                     {"BtnVolume", "Volumen"},
@@ -378,7 +378,7 @@ public class Localizator
                     {"ShowBtn", "Zeig mehr"},
                     {"Status", "Status"},
                     {"NoSS", "Kein Ton ausgewählt"},
-                    {"Minimize", "Свернуть"}
+                    {"Minimize", "App ausblenden"}
                 }
             },
             {

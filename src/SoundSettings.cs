@@ -119,6 +119,7 @@ public class SoundSettings : MonoBehaviour
                     setTime.value = (0.01f * sec5time) / (timeMax / 100);
                 }
             }
+            tmp = PlayerPrefs.GetInt("currentDur", 0);
         }
         else
         {

@@ -118,8 +118,9 @@ public class AppTests
     [Fact]
     public void BackKeyOpensTheExitDialog()
     {
-        Start("back");
-        Assert.NotNull(Line("ExitDialog"));
+        CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
+        Start("back", "wait 0.1");
+        Assert.StartsWith("Minimize \"APP AUSBLENDEN\"", Line("Minimize"));
         Run("tap ExitX");
         Assert.Null(Line("ExitDialog"));
         Run("back", "tap Minimize");
@@ -252,6 +253,10 @@ public class AppTests
         Run("tap SoundSwitch");
         Assert.Equal(1, Pref("soundState"));
         Assert.StartsWith("SoundSwitch \"ON\"", Line("SoundSwitch"));
+        // A song length that is not whole hundreds of ms: the next frame keeps the dragged time.
+        PlayerPrefs.SetInt("songDur", 9950);
+        Run("slide PlayTime 0.3");
+        Assert.Equal(2985, Pref("currentDur"));
     }
 
     [Fact]
