@@ -7,7 +7,7 @@ public class Native : MonoBehaviour {
 	public GameObject testChild;
 	public GameObject testParrent;
 	public static AndroidJavaObject helper = null;
-	public static AndroidJavaClass Helper;
+	public static AndroidJavaClass unityPlayer;
 	private static AndroidJavaObject m_Activity;
 	public static AndroidJavaObject activityContext = null;
 
@@ -35,8 +35,8 @@ public class Native : MonoBehaviour {
 	/// </summary>
 	public static void startNative () {
 		GetActivity ();
-		Helper = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		activityContext = Helper.GetStatic<AndroidJavaObject>("currentActivity");
+		unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 		helper = new AndroidJavaObject("com.solrevex.whistle.Helper");
 		helper.Call("InitSounds",activityContext,m_Activity); 
 	}
@@ -94,8 +94,8 @@ public class Native : MonoBehaviour {
 	public void btnMoreSongs(){
 		int count = 30;
 		while (count != 0 && stackSize != 0) {
-			GameObject a = Instantiate(testChild, testParrent.transform);
-			a.GetComponent<soundEl> ().getInf (size - stackSize);
+			GameObject row = Instantiate(testChild, testParrent.transform);
+			row.GetComponent<soundEl> ().getInf (size - stackSize);
 			count--;
 			stackSize--;
 
@@ -116,8 +116,8 @@ public class Native : MonoBehaviour {
 
 		int count = 30;
 		while (count != 0 && stackSize != 0) {
-			GameObject a = Instantiate(testChild, testParrent.transform);
-			a.GetComponent<soundEl> ().getInf (size - stackSize);
+			GameObject row = Instantiate(testChild, testParrent.transform);
+			row.GetComponent<soundEl> ().getInf (size - stackSize);
 			count--;
 			stackSize--;
 
