@@ -14,13 +14,13 @@ public class SoundSettings : MonoBehaviour
     public Text onOff2;
 
     /// <summary>
-    /// tmp holds the last currentDur shown, so checkChange can tell when another script has changed
-    /// it.
+    /// shownDur holds the last currentDur shown, so checkChange can tell when another script has
+    /// changed it.
     /// </summary>
     private int timeMils;
     private int timeMax;
     private int timeCurrent;
-    float tmp;
+    float shownDur;
     /// <summary>
     /// The 5-second limit, in milliseconds.
     /// </summary>
@@ -32,15 +32,14 @@ public class SoundSettings : MonoBehaviour
     public string millsToString(int milliseconds)
     {
         milliseconds = milliseconds / 1000;
-        string newTimeText = milliseconds.ToString() + " sec";
-        return newTimeText;
+        return milliseconds.ToString() + " sec";
     }
 
     private void Start()
     {
         // songDur 0 means no song is chosen yet, so the slider is pinned to 0.
         timeMax = PlayerPrefs.GetInt("songDur", 0);
-        tmp = PlayerPrefs.GetInt("currentDur", 0);
+        shownDur = PlayerPrefs.GetInt("currentDur", 0);
         if (timeMax != 0)
         {
             timeCurrent = PlayerPrefs.GetInt("currentDur", 0);
@@ -119,7 +118,7 @@ public class SoundSettings : MonoBehaviour
                     setTime.value = (0.01f * sec5time) / (timeMax / 100);
                 }
             }
-            tmp = PlayerPrefs.GetInt("currentDur", 0);
+            shownDur = PlayerPrefs.GetInt("currentDur", 0);
         }
         else
         {
@@ -173,11 +172,11 @@ public class SoundSettings : MonoBehaviour
     /// </summary>
     public void checkChange()
     {
-        if (tmp != PlayerPrefs.GetInt("currentDur", 0))
+        if (shownDur != PlayerPrefs.GetInt("currentDur", 0))
         {
             timeCurrent = PlayerPrefs.GetInt("currentDur", 0);
             setTime.value = (0.01f * timeCurrent) / (timeMax / 100);
-            tmp = PlayerPrefs.GetInt("currentDur", 0);
+            shownDur = PlayerPrefs.GetInt("currentDur", 0);
         }
        
         nameSoundText.text = PlayerPrefs.GetString("songName", Localizator.GetTextValue("NoSS"));
