@@ -74,7 +74,7 @@ public class Localizator
         }
         catch (System.Exception ex)
         {
-            Debug.Log(ex.StackTrace.ToString());
+            Debug.Log(ex.StackTrace);
         }
         return returnValue.ToUpper();
     }
@@ -85,16 +85,16 @@ public class Localizator
     /// </summary>
     public static string GetTextValueForLanguage(string key, Language language)
     {
-        string returnValueN = string.Empty;
+        string returnValue = string.Empty;
         try
         {
-            returnValueN = _localizedTexts[language][key];
+            returnValue = _localizedTexts[language][key];
         }
         catch (System.Exception ex)
         {
-            Debug.Log(ex.StackTrace.ToString());
+            Debug.Log(ex.StackTrace);
         }
-        return returnValueN;
+        return returnValue;
     }
 
     /// <summary>
@@ -109,7 +109,7 @@ public class Localizator
         }
         catch (System.Exception ex)
         {
-            Debug.Log(ex.StackTrace.ToString());
+            Debug.Log(ex.StackTrace);
             return null;
         }
     }
