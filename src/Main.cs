@@ -36,7 +36,7 @@ public class Main : MonoBehaviour {
 
 		// The F suffix forces float division: a 1920-pixel screen gives a scale factor of 1.5.
 		// Integer division would give 1.
-		canvas.GetComponent<CanvasScaler> ().scaleFactor = 1 * (Screen.height / 1280F);
+		canvas.GetComponent<CanvasScaler> ().scaleFactor = Screen.height / 1280F;
 
 		Native.startNative ();
 		// In "onOff", 1 means off and 2 means on. A missing key counts as off.

@@ -15,8 +15,7 @@ public class autoChangeVolume : MonoBehaviour {
 	/// </summary>
 	public void onChange(){
 		PlayerPrefs.SetFloat ("Volume", volume.value);
-		float _value = volume.value * 100;
-		percent.text = Convert.ToInt32 (_value) + "%";
+		percent.text = Convert.ToInt32 (volume.value * 100) + "%";
 	}
 
 	public void onOffState(){
@@ -34,8 +33,7 @@ public class autoChangeVolume : MonoBehaviour {
 	
 	void Start () {
 		volume.value = PlayerPrefs.GetFloat ("Volume", 1f);
-		float _value = volume.value * 100;
-		percent.text = Convert.ToInt32 (_value) + "%";
+		percent.text = Convert.ToInt32 (volume.value * 100) + "%";
 
 		if (PlayerPrefs.GetInt ("VolumeOn", 1) == 1) {
 			onOff.text = Localizator.GetTextValue ("BtnOn");

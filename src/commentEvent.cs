@@ -8,10 +8,9 @@ public class commentEvent : MonoBehaviour {
 	/// </summary>
 	public void onAnimationFin(){
 		thxWind.SetActive (true);
-		Animator anim = GetComponent<Animator> ();
 		GetComponent<RectTransform> ().localPosition = new Vector3 (0, 0, 0);
 		gameObject.SetActive (false);
-		anim.enabled = false;
+		GetComponent<Animator> ().enabled = false;
 	
 	}
 }
