@@ -20,18 +20,15 @@ public class sheckSrv : MonoBehaviour {
 		
 		time += Time.deltaTime;
 		if (time >= 1) {
-			{
-				// Subtracting 1 keeps the leftover time, so checks stay one second apart.
-				time -= 1;
-				if (Native.checkSrv ()) {
-					btn2.text = Localizator.GetTextValue ("BtnInact");
-					btn1.text = Localizator.GetTextValue ("BtnAct");
-					onoff.interactable = true;
-					// Hides itself once the service reports running, which stops the polling.
-					gameObject.SetActive (false);
-				}
+			// Subtracting 1 keeps the leftover time, so checks stay one second apart.
+			time -= 1;
+			if (Native.checkSrv ()) {
+				btn2.text = Localizator.GetTextValue ("BtnInact");
+				btn1.text = Localizator.GetTextValue ("BtnAct");
+				onoff.interactable = true;
+				// Hides itself once the service reports running, which stops the polling.
+				gameObject.SetActive (false);
 			}
-
 		}
 	}
 }
