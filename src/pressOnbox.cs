@@ -49,7 +49,7 @@ public class pressOnbox : MonoBehaviour {
 		// written by startController.
 		if (index < 2 || PlayerPrefs.GetInt ("VibtoADIndex" + index, 0) == 1) {
 			GameObject.FindGameObjectWithTag ("main").GetComponent<playSound> ().playsoundonclic ();
-			int ptvibro = PlayerPrefs.GetInt ("VibrationIndex", 0);
+			int selectedVibro = PlayerPrefs.GetInt ("VibrationIndex", 0);
 
 			if (index == 0) {
 				PlayerPrefs.SetInt ("vibrate", 1);
@@ -57,7 +57,7 @@ public class pressOnbox : MonoBehaviour {
 			} else {
 				// Tapping the pattern already selected falls back to index 0 with vibrate set to
 				// 1.
-				if (ptvibro == index) {
+				if (selectedVibro == index) {
 					PlayerPrefs.SetInt ("vibrate", 1);
 					PlayerPrefs.SetInt ("VibrationIndex", 0);
 				} else {

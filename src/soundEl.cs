@@ -2,16 +2,16 @@ using UnityEngine.UI;
 using UnityEngine;
 
 /// <summary>
-/// One row in the melody list. indexS is the song index given by getInf.
+/// One row in the melody list. songIndex is the song index given by getInf.
 /// </summary>
 public class soundEl : MonoBehaviour
 {
     public Text name;
-    private int indexS;
+    private int songIndex;
 
     public void getInf(int index)
     {
-        indexS = index;
+        songIndex = index;
         name.text = Native.getNameByID(index);
     }
 
@@ -21,7 +21,7 @@ public class soundEl : MonoBehaviour
     /// </summary>
     public void saveChoise()
     {
-        Native.SaveSoundCustom(indexS);
+        Native.SaveSoundCustom(songIndex);
         FindObjectOfType<escBtn>().BroadcastExit();
         FindObjectOfType<SoundSettings>().checkChange();
         FindObjectOfType<ADS>().ShowINter();
@@ -30,6 +30,6 @@ public class soundEl : MonoBehaviour
 
     public void playChoise()
     {
-        Native.PlaySoundCustom(indexS);
+        Native.PlaySoundCustom(songIndex);
     }
 }
