@@ -13,13 +13,13 @@ public class SoundSettings : MonoBehaviour
     public Text onOff;
     public Text onOff2;
 
+    private int timeMils;
+    private int timeMax;
+    private int timeCurrent;
     /// <summary>
     /// shownDur holds the last currentDur shown, so checkChange can tell when another script has
     /// changed it.
     /// </summary>
-    private int timeMils;
-    private int timeMax;
-    private int timeCurrent;
     float shownDur;
     /// <summary>
     /// The 5-second limit, in milliseconds.
